@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Loading : MonoBehaviour
+{
+	
+	private string currentLevel;
+	
+	void  Start ()
+	{
+		// Loads whatever scene name was last stored under the "LoadingLevel" key.
+		currentLevel = PlayerPrefs.GetString("LoadingLevel");
+		Application.LoadLevel (currentLevel);
+	}
+
+}
