@@ -179,10 +179,6 @@ public static class Host
 				Vector3 at = shown.transform.position;
 				lines.Add("tank at " + Number(at.x) + " " + Number(at.y) + " " + Number(at.z) + " heading " + Number(shown.transform.eulerAngles.y));
 			}
-			if (shown.name == "spinner")
-			{
-				lines.Add("spinner turned " + Number(shown.transform.eulerAngles.x));
-			}
 		}
 		if (AudioListener.volume == 0)
 		{
@@ -227,6 +223,10 @@ public static class Host
 				Make(camera, tank);
 			}
 			Make("turret", tank).AddComponent<AudioSource>();
+			for (int wheel = 1; wheel <= 4; wheel++)
+			{
+				Make("wheel" + wheel, tank).AddComponent<Wheel>();
+			}
 			GameObject hud = Make("gameplayGUI", null);
 			Button(hud, "gameplayLogo", 0.1f, 0.92f, 0.2f, 0.13f);
 			Make("timer", null).AddComponent<GUIText>();

@@ -1285,11 +1285,14 @@ public class GUI : MonoBehaviour
                         {
                             retry.transform.localScale = new Vector3(0.420f, 0.160f, 0);
                             retryFail.transform.localScale = new Vector3(0.420f, 0.160f, 0);
-                            // Only the MovingPhone flags are cleared before this retry. Any
-                            // MovingWeb flag keeps its value across the load.
+                            // The flags on both controllers are cleared before this retry, so
+                            // none of them keeps its value across the load.
                             MovingPhone.wheels = 0;
                             MovingPhone.win = false;
                             MovingPhone.fail = false;
+
+                            MovingWeb.win = false;
+                            MovingWeb.fail = false;
                             audio.Play();
                             Application.LoadLevel(22);
                         }
@@ -1345,8 +1348,8 @@ public class GUI : MonoBehaviour
                     // the mouse checks tied to the same four flags.
                     if (MovingPhone.win == true || MovingWeb.win == true || MovingWeb.fail == true || MovingPhone.fail == true)
                     {
-                        // Release on either Retry button. As in the touch branch, only the
-                        // MovingPhone flags are reset before scene 22 loads.
+                        // Release on either Retry button. As in the touch branch, the flags on
+                        // both controllers are reset before scene 22 loads.
                         if (retry.HitTest(Input.mousePosition) &&  Input.GetMouseButtonUp(0) ||  retryFail.HitTest(Input.mousePosition) &&  Input.GetMouseButtonUp(0))
                         {
                             retry.transform.localScale = new Vector3(0.420f, 0.160f, 0);
@@ -1354,6 +1357,9 @@ public class GUI : MonoBehaviour
                             MovingPhone.wheels = 0;
                             MovingPhone.win = false;
                             MovingPhone.fail = false;
+
+                            MovingWeb.win = false;
+                            MovingWeb.fail = false;
                             audio.Play();
                             Application.LoadLevel(22);
                         }

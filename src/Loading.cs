@@ -9,6 +9,7 @@ public class Loading : MonoBehaviour
 	{
 		// Loads whatever scene name was last stored under the "LoadingLevel" key.
 		currentLevel = PlayerPrefs.GetString("LoadingLevel");
+		LoadingRo.canRotate = true;
 		Application.LoadLevel (currentLevel);
 	}
 

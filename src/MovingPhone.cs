@@ -109,8 +109,8 @@ public class MovingPhone : MonoBehaviour
 		
 		decide =PlayerPrefs.GetString("Did decide");
 		
-		// Any speed below 0.1 counts as stopped, including reverse speeds. wheels is never
-		// assigned in this class.
+		// Any speed below 0.1 counts as stopped, including reverse speeds. wheels is counted by
+		// the Wheel script on each of the four wheels.
 		if (wheels==4&&tankSpeed<0.1f) 
 		{
 			win = true;

@@ -44,6 +44,12 @@ public class Play
 		return screen;
 	}
 
+	// From the title, through level select and the loading scene, into the first frame of a level.
+	protected void Open(string levelButton)
+	{
+		Do("click playButton", "wait 6", "click " + levelButton, "wait 2");
+	}
+
 	protected static GameObject Find(string name)
 	{
 		return Engine.objects.Find(o => o.name == name);
