@@ -192,8 +192,7 @@ namespace UnityEngine
 			float y = screenPosition.y / Engine.screenHeight;
 			Vector3 centre = transform.position;
 			Vector3 size = transform.localScale;
-			return gameObject.activeInHierarchy && Engine.objects.Contains(gameObject)
-				&& Math.Abs(x - centre.x) <= size.x / 2 && Math.Abs(y - centre.y) <= size.y / 2;
+			return gameObject.activeInHierarchy && Math.Abs(x - centre.x) <= size.x / 2 && Math.Abs(y - centre.y) <= size.y / 2;
 		}
 	}
 
@@ -206,11 +205,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public float pitch = 1;
-		public int plays;
 
+		// No sound device here: a played clip is not heard.
 		public void Play()
 		{
-			plays++;
 		}
 	}
 
