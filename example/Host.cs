@@ -99,10 +99,16 @@ public static class Host
 				Vector3 point = new Vector3(target.transform.position.x * Engine.screenWidth, target.transform.position.y * Engine.screenHeight, 0);
 				for (int i = 0; i < (word[0] == "hover" ? 1 : 2); i++)
 				{
-					Input.mousePosition = word[0] == "tap" ? Input.mousePosition : point;
+					if (word[0] == "tap")
+					{
+						Input.touches = new Touch[] { new Touch { phase = i == 0 ? TouchPhase.Began : TouchPhase.Ended, position = point } };
+					}
+					else
+					{
+						Input.mousePosition = point;
+					}
 					Input.mouseDown = word[0] == "click" && i == 0;
 					Input.mouseUp = word[0] == "click" && i == 1;
-					Input.touches = word[0] == "tap" ? new Touch[] { new Touch { phase = i == 0 ? TouchPhase.Began : TouchPhase.Ended, position = point } } : Input.touches;
 					Frame();
 				}
 				break;
