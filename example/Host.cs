@@ -47,7 +47,6 @@ public static class Host
 		Engine.build = Build;
 		Engine.quit = false;
 		Application.LoadLevel(0);
-		Engine.LoadPending();
 		Frame();
 	}
 
@@ -240,6 +239,7 @@ public static class Host
 			Column(pause, "resume", "pauseRetry", "pauseSelect", "pauseMoreGames");
 			GameObject win = Make("winGUI", null);
 			Column(win, "next", "retry", "select", "moreGames");
+			Engine.objects.Find(o => o.name == "next").SetActive(false);
 			Button(win, "winGoogle", 0.13f, 0.2f, 0.23f, 0.13f);
 			Button(win, "winArcade", 0.87f, 0.2f, 0.23f, 0.14f);
 			GameObject fail = Make("failGUI", null);

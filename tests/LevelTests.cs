@@ -16,11 +16,10 @@ public class LevelTests : Play
 	[Fact]
 	public void LoadingSpinnerTurnsInTheFrameThatAsksForTheLevel()
 	{
-		Do("click playButton", "wait 6", "click levelFirst");
-		GameObject spinner = Find("spinner");
+		Do("click playButton", "wait 6", "click levelFirst", "wait 1");
+		Assert.True(Find("spinner").transform.eulerAngles.x > 0);
 		Do("wait 1");
 		Assert.Equal("Level1", Application.loadedLevelName);
-		Assert.True(spinner.transform.eulerAngles.x > 0);
 	}
 
 	[Fact]
@@ -149,13 +148,13 @@ public class LevelTests : Play
 		Open("levelFirst");
 		Do("wait 50", "key escape", "click pauseMoreGames");
 		Assert.Contains("open http://www.sample-studio.example/?utm_source=app1_tank&utm_medium=app1_tank&utm_campaign=app1_tank&utm_content=moregames_button", output.ToString());
-		Do("click pauseRetry");
+		Do("click pauseRetry", "wait 1");
 		Assert.Equal(22, Application.loadedLevel);
-		Do("wait 2");
+		Do("wait 1");
 		Assert.Equal("Level1", Application.loadedLevelName);
 		Assert.Equal("60", Timer().text);
 		Assert.False(MovingPhone.isPaused);
-		Do("key escape", "click pauseSelect");
+		Do("key escape", "click pauseSelect", "wait 1");
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
@@ -186,10 +185,10 @@ public class LevelTests : Play
 		Open("levelFirst");
 		Do("enter finish", "wait 2");
 		Assert.True(Find("next").activeSelf);
-		Do("click next");
+		Do("click next", "wait 1");
 		Assert.Equal("Level2", PlayerPrefs.GetString("LoadingLevel"));
 		Assert.Equal(22, Application.loadedLevel);
-		Do("wait 2");
+		Do("wait 1");
 		Assert.Equal("Level2", Application.loadedLevelName);
 		Assert.False(MovingPhone.win);
 	}
@@ -210,7 +209,7 @@ public class LevelTests : Play
 	{
 		PlayerPrefs.SetFloat("TimeRating19", 100);
 		Open("levelTwenty");
-		Do("enter finish", "wait 2", "click next");
+		Do("enter finish", "wait 2", "click next", "wait 1");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal("Level20", PlayerPrefs.GetString("LoadingLevel"));
 	}
@@ -297,6 +296,7 @@ public class WebLevelTests : Play
 		Do("enter finish", "wait 1");
 		Assert.True(MovingWeb.win);
 		Assert.True(Find("winGUI").activeSelf);
+		Assert.False(Find("next").activeSelf);
 	}
 
 	[Fact]

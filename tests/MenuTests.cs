@@ -49,7 +49,7 @@ public class MenuTests : Play
 	[Fact]
 	public void PickingLevelOneStoresItAndLoadsTheMouseLoadingScene()
 	{
-		Do("click playButton", "wait 6", "click levelFirst");
+		Do("click playButton", "wait 6", "click levelFirst", "wait 1");
 		Assert.Equal("Level1", PlayerPrefs.GetString("LoadingLevel"));
 		Assert.Equal(21, Application.loadedLevel);
 	}
@@ -57,13 +57,13 @@ public class MenuTests : Play
 	[Fact]
 	public void LevelTwoOpensOnlyWhileLevelOnesRatingIsInItsWindow()
 	{
-		Do("click playButton", "wait 6", "click levelSecond");
+		Do("click playButton", "wait 6", "click levelSecond", "wait 1");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		PlayerPrefs.SetFloat("TimeRating1", 59);
-		Do("click levelSecond");
+		Do("click levelSecond", "wait 1");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		PlayerPrefs.SetFloat("TimeRating1", 40);
-		Do("click levelSecond");
+		Do("click levelSecond", "wait 1");
 		Assert.Equal("Level2", PlayerPrefs.GetString("LoadingLevel"));
 		Assert.Equal(21, Application.loadedLevel);
 	}
@@ -73,7 +73,7 @@ public class MenuTests : Play
 	{
 		PlayerPrefs.SetFloat("TimeRating10", 150);
 		PlayerPrefs.SetFloat("TimeRating11", 150);
-		Do("click playButton", "wait 6", "click levelEleven");
+		Do("click playButton", "wait 6", "click levelEleven", "wait 1");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Do("click levelTwelve");
 		Assert.Equal("Level12", PlayerPrefs.GetString("LoadingLevel"));
@@ -101,9 +101,9 @@ public class PhoneMenuTests : Play
 	{
 		Do("tap playButton", "wait 6");
 		Assert.True(Find("selectObject").activeSelf);
-		Do("tap levelSecond");
+		Do("tap levelSecond", "wait 1");
 		Assert.Equal("Menu", Application.loadedLevelName);
-		Do("tap levelFirst");
+		Do("tap levelFirst", "wait 1");
 		Assert.Equal("Level1", PlayerPrefs.GetString("LoadingLevel"));
 		Assert.Equal(22, Application.loadedLevel);
 	}

@@ -24,10 +24,11 @@ namespace UnityEngine
 		internal static int pendingLevel = -1;
 		static double now;
 
-		// One frame: Start once, then Update, on the scripts of active objects; then the
-		// coroutines that are due; then a pending scene load.
+		// One frame: the scene load asked for on the frame before; then Start once, then Update, on
+		// the scripts of active objects; then the coroutines that are due.
 		public static void Frame()
 		{
+			LoadPending();
 			now += Time.deltaTime;
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 			foreach (GameObject o in objects.ToArray())
@@ -59,10 +60,9 @@ namespace UnityEngine
 					Step(routine);
 				}
 			}
-			LoadPending();
 		}
 
-		public static void LoadPending()
+		static void LoadPending()
 		{
 			if (pendingLevel >= 0)
 			{
@@ -143,7 +143,7 @@ namespace UnityEngine
 			get { return Engine.scenes[loadedLevel]; }
 		}
 
-		// Carried out at the end of the frame, as the engine does.
+		// Carried out when the frame ends, so the new scene shows from the next frame on.
 		public static void LoadLevel(int index)
 		{
 			Engine.pendingLevel = index;
