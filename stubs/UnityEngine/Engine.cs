@@ -143,7 +143,7 @@ namespace UnityEngine
 			get { return Engine.scenes[loadedLevel]; }
 		}
 
-		// Carried out when the frame ends, so the new scene shows from the next frame on.
+		// Carried out at the start of the next frame, before its scripts run.
 		public static void LoadLevel(int index)
 		{
 			Engine.pendingLevel = index;
