@@ -214,9 +214,10 @@ public class MainMenu : MonoBehaviour {
 					backButton.transform.localScale = new Vector3(0.22f, 0.11f, 0);
 				}
 				
-				// Level 1 has no unlock condition and is always available. On the touch path, the
-				// level buttons are not gated by levelSelect.
-				if (touch.phase == TouchPhase.Ended && levelFirst.HitTest(touch.position)) {
+				// Level 1 has no unlock condition and is always available. As with the
+				// other level-select buttons, a level button takes touches only while levelSelect
+				// is true.
+				if (touch.phase == TouchPhase.Ended && levelFirst.HitTest(touch.position) && levelSelect) {
 					levelFirst.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 					audio.Play();
 					// "LoadingLevel" is written before the scene change so that the loaded scene
@@ -224,7 +225,7 @@ public class MainMenu : MonoBehaviour {
 					PlayerPrefs.SetString("LoadingLevel", "Level1");
 					Application.LoadLevel(22);
 				}
-				if (touch.phase == TouchPhase.Began && levelFirst.HitTest(touch.position)) {
+				if (touch.phase == TouchPhase.Began && levelFirst.HitTest(touch.position) && levelSelect) {
 					levelFirst.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 				}
 				
@@ -233,13 +234,13 @@ public class MainMenu : MonoBehaviour {
 				// 59 does not. An unset key reads as 0, so a never-played level keeps the next one
 				// locked. While locked, the button shows no press effect and ignores taps.
 				if (PlayerPrefs.GetFloat("TimeRating1") >= 40 && PlayerPrefs.GetFloat("TimeRating1") < 59) {
-					if (touch.phase == TouchPhase.Ended && levelSecond.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelSecond.HitTest(touch.position) && levelSelect) {
 						levelSecond.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level2");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelSecond.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelSecond.HitTest(touch.position) && levelSelect) {
 						levelSecond.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
@@ -247,13 +248,13 @@ public class MainMenu : MonoBehaviour {
 				// Level 3 needs TimeRating2 in [80, 119). Each level has its own window, and the
 				// ranges are not shared, so check each key separately when tuning.
 				if (PlayerPrefs.GetFloat("TimeRating2") >= 80 && PlayerPrefs.GetFloat("TimeRating2") < 119) {
-					if (touch.phase == TouchPhase.Ended && levelThird.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelThird.HitTest(touch.position) && levelSelect) {
 						levelThird.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level3");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelThird.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelThird.HitTest(touch.position) && levelSelect) {
 						levelThird.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
@@ -261,37 +262,37 @@ public class MainMenu : MonoBehaviour {
 				// Levels 4 to 11 all use the window [100, 139) on the previous level's rating. A
 				// rating of 139 or more leaves the next level locked.
 				if (PlayerPrefs.GetFloat("TimeRating3") >= 100 && PlayerPrefs.GetFloat("TimeRating3") < 139) {
-					if (touch.phase == TouchPhase.Ended && levelForth.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelForth.HitTest(touch.position) && levelSelect) {
 						levelForth.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level4");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelForth.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelForth.HitTest(touch.position) && levelSelect) {
 						levelForth.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating4") >= 100 && PlayerPrefs.GetFloat("TimeRating4") < 139) {
-					if (touch.phase == TouchPhase.Ended && levelFifth.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelFifth.HitTest(touch.position) && levelSelect) {
 						levelFifth.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level5");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelFifth.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelFifth.HitTest(touch.position) && levelSelect) {
 						levelFifth.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating5") >= 100 && PlayerPrefs.GetFloat("TimeRating5") < 139) {
-					if (touch.phase == TouchPhase.Ended && levelSix.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelSix.HitTest(touch.position) && levelSelect) {
 						levelSix.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level6");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelSix.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelSix.HitTest(touch.position) && levelSelect) {
 						levelSix.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
@@ -299,60 +300,60 @@ public class MainMenu : MonoBehaviour {
 				// This block has no scale reset on lift, unlike its neighbours, so the button
 				// keeps its pressed size if no scene load follows.
 				if (PlayerPrefs.GetFloat("TimeRating6") >= 100 && PlayerPrefs.GetFloat("TimeRating6") < 139) {
-					if (touch.phase == TouchPhase.Ended && levelSeven.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelSeven.HitTest(touch.position) && levelSelect) {
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level7");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelSeven.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelSeven.HitTest(touch.position) && levelSelect) {
 						levelSeven.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating7") >= 100 && PlayerPrefs.GetFloat("TimeRating7") < 139) {
-					if (touch.phase == TouchPhase.Ended && levelEight.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelEight.HitTest(touch.position) && levelSelect) {
 						levelEight.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level8");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelEight.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelEight.HitTest(touch.position) && levelSelect) {
 						levelEight.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating8") >= 100 && PlayerPrefs.GetFloat("TimeRating8") < 139) {
-					if (touch.phase == TouchPhase.Ended && levelNine.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelNine.HitTest(touch.position) && levelSelect) {
 						levelNine.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level9");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelNine.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelNine.HitTest(touch.position) && levelSelect) {
 						levelNine.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating9") >= 100 && PlayerPrefs.GetFloat("TimeRating9") < 139) {
-					if (touch.phase == TouchPhase.Ended && levelTen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelTen.HitTest(touch.position) && levelSelect) {
 						levelTen.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level10");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelTen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelTen.HitTest(touch.position) && levelSelect) {
 						levelTen.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating10") >= 100 && PlayerPrefs.GetFloat("TimeRating10") < 139) {
-					if (touch.phase == TouchPhase.Ended && levelEleven.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelEleven.HitTest(touch.position) && levelSelect) {
 						levelEleven.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level11");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelEleven.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelEleven.HitTest(touch.position) && levelSelect) {
 						levelEleven.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
@@ -361,109 +362,109 @@ public class MainMenu : MonoBehaviour {
 				// at 100. For example, a TimeRating11 of 150 opens level 12, but the same rating
 				// on TimeRating10 would not open level 11.
 				if (PlayerPrefs.GetFloat("TimeRating11") >= 100 && PlayerPrefs.GetFloat("TimeRating11") < 159) {
-					if (touch.phase == TouchPhase.Ended && levelTwelve.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelTwelve.HitTest(touch.position) && levelSelect) {
 						levelTwelve.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level12");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelTwelve.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelTwelve.HitTest(touch.position) && levelSelect) {
 						levelTwelve.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating12") >= 100 && PlayerPrefs.GetFloat("TimeRating12") < 159) {
-					if (touch.phase == TouchPhase.Ended && levelThirteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelThirteen.HitTest(touch.position) && levelSelect) {
 						levelThirteen.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level13");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelThirteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelThirteen.HitTest(touch.position) && levelSelect) {
 						levelThirteen.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating13") >= 100 && PlayerPrefs.GetFloat("TimeRating13") < 159) {
-					if (touch.phase == TouchPhase.Ended && levelFourteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelFourteen.HitTest(touch.position) && levelSelect) {
 						levelFourteen.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level14");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelFourteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelFourteen.HitTest(touch.position) && levelSelect) {
 						levelFourteen.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating14") >= 100 && PlayerPrefs.GetFloat("TimeRating14") < 159) {
-					if (touch.phase == TouchPhase.Ended && levelFifteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelFifteen.HitTest(touch.position) && levelSelect) {
 						levelFifteen.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level15");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelFifteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelFifteen.HitTest(touch.position) && levelSelect) {
 						levelFifteen.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating15") >= 100 && PlayerPrefs.GetFloat("TimeRating15") < 159) {
-					if (touch.phase == TouchPhase.Ended && levelSixteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelSixteen.HitTest(touch.position) && levelSelect) {
 						levelSixteen.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level16");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelSixteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelSixteen.HitTest(touch.position) && levelSelect) {
 						levelSixteen.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating16") >= 100 && PlayerPrefs.GetFloat("TimeRating16") < 159) {
-					if (touch.phase == TouchPhase.Ended && levelSeventeen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelSeventeen.HitTest(touch.position) && levelSelect) {
 						levelSeventeen.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level17");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelSeventeen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelSeventeen.HitTest(touch.position) && levelSelect) {
 						levelSeventeen.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating17") >= 100 && PlayerPrefs.GetFloat("TimeRating17") < 159) {
-					if (touch.phase == TouchPhase.Ended && levelEighteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelEighteen.HitTest(touch.position) && levelSelect) {
 						levelEighteen.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level18");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelEighteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelEighteen.HitTest(touch.position) && levelSelect) {
 						levelEighteen.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating18") >= 100 && PlayerPrefs.GetFloat("TimeRating18") < 159) {
-					if (touch.phase == TouchPhase.Ended && levelNineteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelNineteen.HitTest(touch.position) && levelSelect) {
 						levelNineteen.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level19");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelNineteen.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelNineteen.HitTest(touch.position) && levelSelect) {
 						levelNineteen.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
 				
 				if (PlayerPrefs.GetFloat("TimeRating19") >= 100 && PlayerPrefs.GetFloat("TimeRating19") < 159) {
-					if (touch.phase == TouchPhase.Ended && levelTwenty.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Ended && levelTwenty.HitTest(touch.position) && levelSelect) {
 						levelTwenty.transform.localScale = new Vector3(0.1f, 0.13f, 0.0f);
 						audio.Play();
 						PlayerPrefs.SetString("LoadingLevel", "Level20");
 						Application.LoadLevel(22);
 					}
-					if (touch.phase == TouchPhase.Began && levelTwenty.HitTest(touch.position)) {
+					if (touch.phase == TouchPhase.Began && levelTwenty.HitTest(touch.position) && levelSelect) {
 						levelTwenty.transform.localScale = new Vector3(0.11f, 0.14f, 0.0f);
 					}
 				}
@@ -540,8 +541,8 @@ public class MainMenu : MonoBehaviour {
 					playButton.transform.localScale = new Vector3(0.21f, 0.1f, 0);
 				}
 			}
-			// Unlike the touch path, every level-select control here requires levelSelect to be
-			// true and mainMenu false.
+			// Every level-select control here requires levelSelect to be true and mainMenu false.
+			// The touch path checks levelSelect alone.
 			if (levelSelect && !mainMenu) {
 				if (Input.GetKeyDown("escape")) {
 					levelSelect = false;

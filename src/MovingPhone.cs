@@ -111,7 +111,7 @@ public class MovingPhone : MonoBehaviour
 		
 		// Any speed below 0.1 counts as stopped, including reverse speeds. wheels is counted by
 		// the Wheel script on each of the four wheels.
-		if (wheels==4&&tankSpeed<0.1f) 
+		if (wheels==4&&tankSpeed<0.1f&&!fail) 
 		{
 			win = true;
 			fail = false;
@@ -405,14 +405,16 @@ public class MovingPhone : MonoBehaviour
 		//phone controls
 	if (!isPC) 
 		{
+		isPressed = false;
 		foreach(Touch touch in Input.touches)
 		{
 			if(areMoving && !isPaused)
 			{			
 
-			// Every touch that isn't a new press on the gas clears isPressed. A stationary touch
-			// on the gas sets it again below, so a finger that moves on the pedal lets the vehicle
-			// coast.
+			// isPressed is worked out afresh each frame from the touches on the gas, and a touch
+			// elsewhere leaves it alone. A touch on the gas that isn't a new press clears it, and
+			// a stationary one sets it again below, so a finger that moves on the pedal lets the
+			// vehicle coast.
 			if(touch.phase == TouchPhase.Began && gasPedal.HitTest(touch.position))
 			{	
 					gasPedal.color = new Color (0.5f,0.5f,0.5f,1);
@@ -420,7 +422,7 @@ public class MovingPhone : MonoBehaviour
 					isPressed = true;
 
 			}
-			else
+			else if (gasPedal.HitTest(touch.position))
 			{
 				isPressed = false;
 			}
@@ -571,9 +573,9 @@ public class MovingPhone : MonoBehaviour
 					{
 						tankSpeed -= 0.2f;
 					} 
-					if(turret.audio.pitch <-1.5f)
+					if(turret.audio.pitch <1.5f)
 					{
-						turret.audio.pitch -=0.08f;
+						turret.audio.pitch +=0.08f;
 					}
 				}
 				// Each m press advances a counter: 1 mutes, and 2 is reset to 0, which unmutes on

@@ -47,17 +47,18 @@ public class MovingWeb : MonoBehaviour
 		Pause ();
 		Timer ();
 		
-		// Coasting here steps only 0.05 per frame, and only toward zero in the current gear.
+		// Coasting here steps only 0.05 per frame, and only toward zero in the current gear. The
+		// last step stops at zero.
 		if (!isPressed) 
 		{
 			if (gearShift == 1 && tankSpeed > 0) 
 			{
-				tankSpeed -= 0.05f;
+				tankSpeed = tankSpeed > 0.05f ? tankSpeed - 0.05f : 0;
 			}
 			
 			if (gearShift == 2 && tankSpeed < 0) 
 			{
-				tankSpeed += 0.05f;
+				tankSpeed = tankSpeed < -0.05f ? tankSpeed + 0.05f : 0;
 			}
 			
 		}
@@ -113,11 +114,11 @@ public class MovingWeb : MonoBehaviour
 			{
 				if (gearShift == 1 && tankSpeed > 0) 
 				{
-					tankSpeed -= 0.1f;
+					tankSpeed = tankSpeed > 0.1f ? tankSpeed - 0.1f : 0;
 				}
 				if (gearShift == 2 && tankSpeed < 0) 
 				{
-					tankSpeed += 0.1f;
+					tankSpeed = tankSpeed < -0.1f ? tankSpeed + 0.1f : 0;
 				}
 			}
 				
