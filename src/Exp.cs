@@ -14,7 +14,7 @@ public class Exp : MonoBehaviour
 			MovingPhone.fail = true;
 			MovingPhone.win = false;
 			MovingPhone.areMoving = false;
-	        GameObject expAmin = Instantiate(exp, transform.position, Quaternion.identity) as GameObject; 
+	        Instantiate(exp, transform.position, Quaternion.identity);
             Destroy(gameObject);
         }
 	}
