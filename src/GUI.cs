@@ -258,9 +258,6 @@ public class GUI : MonoBehaviour
             }
         }
 
-        // Read every frame, but the value is not used later in this method.
-        string LoadingLevelName = PlayerPrefs.GetString("LoadingLevel");
-        
         // Shows the gameplay HUD only while no menu state is active. The win, fail and pause
         // blocks below hide it again in the same frame whenever one of those states is set.
         if (MovingPhone.win == false && MovingPhone.fail == false && MovingPhone.isPaused == false)
