@@ -747,16 +747,10 @@ public class MovingPhone : MonoBehaviour
 		
 		if (col.gameObject.tag == "cone") 
 		{
-			// playerBumped is local and starts false, so this branch always runs. Each cone costs
-			// 3 seconds once because it is destroyed right after.
-			bool playerBumped = false;
-			if (!playerBumped) {
-				playerBumped = true;
-				time -= 3;
-			}
+			// Each cone costs 3 seconds once because it is destroyed right after.
+			time -= 3;
 			
 			Destroy (col.gameObject);
-			playerBumped = false;
 		}
 	}
 }
