@@ -388,12 +388,12 @@ public class MovingPhone : MonoBehaviour
 	{		
 		if (gearShift == 1) 
 		{
-			gear.guiTexture.texture = gearShift1;
+			gear.texture = gearShift1;
 		}
 		
 		if (gearShift == 2) 
 		{
-			gear.guiTexture.texture = gearShift2;
+			gear.texture = gearShift2;
 		}
 		
 		// Escape can only pause. Resuming goes through the pause button or the p key.

@@ -133,11 +133,6 @@ namespace UnityEngine
 		{
 			get { return gameObject.audio; }
 		}
-
-		public GUITexture guiTexture
-		{
-			get { return gameObject.guiTexture; }
-		}
 	}
 
 	public class Behaviour : Component
