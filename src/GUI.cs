@@ -74,10 +74,10 @@ public class GUI : MonoBehaviour
         // here never sets HaveNext.
         if (Application.loadedLevelName == "Level1")
         {
-            float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating1");
+            float rating = PlayerPrefs.GetFloat("TimeRating1");
             // Strictly greater than 40. A stored rating of exactly 40 leaves the Next button
             // hidden, even though the press handler below accepts 40 or more.
-            if (RatingCoef1 > 40)
+            if (rating > 40)
             {
                 HaveNext = true;
             }
@@ -85,10 +85,10 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level2")
         {
-            float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating2");
+            float rating = PlayerPrefs.GetFloat("TimeRating2");
             // The threshold is 80 here, but the Next press handler for Level2 checks 60 or more.
             // Any rating that reveals the button therefore also passes the press check.
-            if (RatingCoef2 > 80)
+            if (rating > 80)
             {
                 HaveNext = true;
             }
@@ -96,10 +96,10 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level3")
         {
-            float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating3");
+            float rating = PlayerPrefs.GetFloat("TimeRating3");
             // From Level3 onward, the reveal threshold is strictly greater than 100, while the
             // press check is 100 or more. A rating of exactly 100 keeps the button hidden.
-            if (RatingCoef3 > 100)
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -107,8 +107,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level4")
         {
-            float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating4");
-            if (RatingCoef4 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating4");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -116,8 +116,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level5")
         {
-            float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating5");
-            if (RatingCoef1 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating5");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -125,8 +125,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level6")
         {
-            float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating6");
-            if (RatingCoef2 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating6");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -134,8 +134,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level7")
         {
-            float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating7");
-            if (RatingCoef3 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating7");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -143,8 +143,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level8")
         {
-            float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating8");
-            if (RatingCoef4 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating8");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -152,8 +152,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level9")
         {
-            float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating9");
-            if (RatingCoef1 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating9");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -161,8 +161,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level10")
         {
-            float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating10");
-            if (RatingCoef2 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating10");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -170,8 +170,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level11")
         {
-            float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating11");
-            if (RatingCoef3 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating11");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -179,8 +179,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level12")
         {
-            float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating12");
-            if (RatingCoef4 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating12");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -188,8 +188,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level13")
         {
-            float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating13");
-            if (RatingCoef1 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating13");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -197,8 +197,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level14")
         {
-            float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating14");
-            if (RatingCoef2 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating14");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -206,8 +206,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level15")
         {
-            float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating15");
-            if (RatingCoef3 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating15");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -215,8 +215,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level16")
         {
-            float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating16");
-            if (RatingCoef4 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating16");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -224,8 +224,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level17")
         {
-            float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating17");
-            if (RatingCoef1 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating17");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -233,8 +233,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level18")
         {
-            float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating18");
-            if (RatingCoef2 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating18");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -242,8 +242,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level19")
         {
-            float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating19");
-            if (RatingCoef3 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating19");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -251,8 +251,8 @@ public class GUI : MonoBehaviour
 
         if (Application.loadedLevelName == "Level20")
         {
-            float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating20");
-            if (RatingCoef4 > 100)
+            float rating = PlayerPrefs.GetFloat("TimeRating20");
+            if (rating > 100)
             {
                 HaveNext = true;
             }
@@ -519,8 +519,8 @@ public class GUI : MonoBehaviour
                                 // more than 40. The press check is the looser of the two.
                                 if (Application.loadedLevelName == "Level1")
                                 {
-                                    float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating1");
-                                    if (RatingCoef1 >= 40)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating1");
+                                    if (rating >= 40)
                                     {
                                         // Static game state is reset before the next level loads.
                                         // The win flag must be false, or the new scene would open
@@ -543,11 +543,11 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level2")
                                 {
-                                    float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating2");
+                                    float rating = PlayerPrefs.GetFloat("TimeRating2");
                                     // Level2's press threshold is 60, lower than its reveal
                                     // threshold of 80. Every visible Next button therefore passes
                                     // this check.
-                                    if (RatingCoef2 >= 60)
+                                    if (rating >= 60)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -563,9 +563,9 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level3")
                                 {
-                                    float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating3");
+                                    float rating = PlayerPrefs.GetFloat("TimeRating3");
                                     // From Level3 to Level20, the press check is 100 or more.
-                                    if (RatingCoef3 >= 100)
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -581,8 +581,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level4")
                                 {
-                                    float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating4");
-                                    if (RatingCoef4 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating4");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -598,8 +598,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level5")
                                 {
-                                    float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating5");
-                                    if (RatingCoef1 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating5");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -615,8 +615,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level6")
                                 {
-                                    float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating6");
-                                    if (RatingCoef2 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating6");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -632,8 +632,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level7")
                                 {
-                                    float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating7");
-                                    if (RatingCoef3 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating7");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -649,8 +649,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level8")
                                 {
-                                    float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating8");
-                                    if (RatingCoef4 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating8");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -666,8 +666,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level9")
                                 {
-                                    float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating9");
-                                    if (RatingCoef1 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating9");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -683,8 +683,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level10")
                                 {
-                                    float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating10");
-                                    if (RatingCoef2 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating10");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -700,8 +700,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level11")
                                 {
-                                    float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating11");
-                                    if (RatingCoef3 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating11");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -717,8 +717,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level12")
                                 {
-                                    float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating12");
-                                    if (RatingCoef4 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating12");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -734,8 +734,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level13")
                                 {
-                                    float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating13");
-                                    if (RatingCoef1 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating13");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -751,8 +751,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level14")
                                 {
-                                    float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating14");
-                                    if (RatingCoef2 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating14");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -768,8 +768,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level15")
                                 {
-                                    float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating15");
-                                    if (RatingCoef3 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating15");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -785,8 +785,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level16")
                                 {
-                                    float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating16");
-                                    if (RatingCoef4 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating16");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -802,8 +802,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level17")
                                 {
-                                    float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating17");
-                                    if (RatingCoef1 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating17");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -819,8 +819,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level18")
                                 {
-                                    float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating18");
-                                    if (RatingCoef2 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating18");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -836,8 +836,8 @@ public class GUI : MonoBehaviour
 
                                 if (Application.loadedLevelName == "Level19")
                                 {
-                                    float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating19");
-                                    if (RatingCoef3 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating19");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -856,8 +856,8 @@ public class GUI : MonoBehaviour
                                 // name keeps its last value.
                                 if (Application.loadedLevelName == "Level20")
                                 {
-                                    float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating20");
-                                    if (RatingCoef4 >= 100)
+                                    float rating = PlayerPrefs.GetFloat("TimeRating20");
+                                    if (rating >= 100)
                                     {
                                         MovingPhone.wheels = 0;
                                         MovingPhone.win = false;
@@ -893,9 +893,9 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level1")
                             {
-                                float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating1");
+                                float rating = PlayerPrefs.GetFloat("TimeRating1");
                                 // Same 40-or-more rule for Level1 as the touch branch.
-                                if (RatingCoef1 >= 40)
+                                if (rating >= 40)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -913,8 +913,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level2")
                             {
-                                float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating2");
-                                if (RatingCoef2 >= 60)
+                                float rating = PlayerPrefs.GetFloat("TimeRating2");
+                                if (rating >= 60)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -930,8 +930,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level3")
                             {
-                                float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating3");
-                                if (RatingCoef3 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating3");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -947,8 +947,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level4")
                             {
-                                float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating4");
-                                if (RatingCoef4 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating4");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -964,8 +964,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level5")
                             {
-                                float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating5");
-                                if (RatingCoef1 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating5");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -981,8 +981,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level6")
                             {
-                                float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating6");
-                                if (RatingCoef2 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating6");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -998,8 +998,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level7")
                             {
-                                float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating7");
-                                if (RatingCoef3 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating7");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1015,8 +1015,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level8")
                             {
-                                float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating8");
-                                if (RatingCoef4 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating8");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1032,8 +1032,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level9")
                             {
-                                float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating9");
-                                if (RatingCoef1 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating9");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1049,8 +1049,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level10")
                             {
-                                float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating10");
-                                if (RatingCoef2 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating10");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1066,8 +1066,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level11")
                             {
-                                float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating11");
-                                if (RatingCoef3 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating11");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1083,8 +1083,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level12")
                             {
-                                float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating12");
-                                if (RatingCoef4 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating12");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1100,8 +1100,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level13")
                             {
-                                float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating13");
-                                if (RatingCoef1 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating13");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1117,8 +1117,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level14")
                             {
-                                float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating14");
-                                if (RatingCoef2 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating14");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1134,8 +1134,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level15")
                             {
-                                float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating15");
-                                if (RatingCoef3 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating15");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1151,8 +1151,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level16")
                             {
-                                float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating16");
-                                if (RatingCoef4 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating16");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1168,8 +1168,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level17")
                             {
-                                float RatingCoef1 = PlayerPrefs.GetFloat("TimeRating17");
-                                if (RatingCoef1 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating17");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1185,8 +1185,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level18")
                             {
-                                float RatingCoef2 = PlayerPrefs.GetFloat("TimeRating18");
-                                if (RatingCoef2 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating18");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1202,8 +1202,8 @@ public class GUI : MonoBehaviour
                             
                             if (Application.loadedLevelName == "Level19")
                             {
-                                float RatingCoef3 = PlayerPrefs.GetFloat("TimeRating19");
-                                if (RatingCoef3 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating19");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
@@ -1220,8 +1220,8 @@ public class GUI : MonoBehaviour
                             // Last level: returns to scene 0 and does not write LoadingLevel.
                             if (Application.loadedLevelName == "Level20")
                             {
-                                float RatingCoef4 = PlayerPrefs.GetFloat("TimeRating20");
-                                if (RatingCoef4 >= 100)
+                                float rating = PlayerPrefs.GetFloat("TimeRating20");
+                                if (rating >= 100)
                                 {
                                     MovingPhone.wheels = 0;
                                     MovingPhone.win = false;
